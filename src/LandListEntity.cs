@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class LandListEntity
+{
+    public LandEntity[] landList;
+}
