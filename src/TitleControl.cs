@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class TitleControl : MonoBehaviour
 {
-    AndroidJavaObject mainActivity;
     private int cloudSpeedTime; //下一朵云的秒数
     private int boxNum; //飞行宝箱剩余视频次数
 
@@ -33,24 +32,11 @@ public class TitleControl : MonoBehaviour
         }
     }
 
-    private void Awake()
-    {
-        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        mainActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-    }
-
     /**
      * 刷新首页信息
      */
     public void getHomeInfo()
     {
-        try
-        {
-            mainActivity.Call("getHomeInfo");
-        }
-        catch (System.Exception e)
-        {
-            Debug.Log("getHomeInfo ERROR" + e.Message);
-        }
+        GameObject.Find("GameManager").GetComponent<UnityToAndroid>().callActivity("getHomeInfo");
     }
 }

@@ -35,7 +35,7 @@ public class UnityToAndroid : MonoBehaviour
         callActivity("onClickWithDraw", type);
     }
 
-    private void callActivity(string methodName, params object[] args)
+    public void callActivity(string methodName, params object[] args)
     {
         try
         {
