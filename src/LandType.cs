@@ -7,8 +7,12 @@ public class LandType : MonoBehaviour
 {
     private void Start()
     {
-        // Subscribed with no matching unsubscribe in this class.
         EventManager.EventUpdateLand += UpdateLand;
+    }
+
+    private void OnDestroy()
+    {
+        EventManager.EventUpdateLand -= UpdateLand;
     }
 
     private void Update()

@@ -53,19 +53,19 @@ public class NewLand_Logic : EntityLogic
                 transform.localPosition = new Vector3(0f, 310f, 0f);
                 break;
             case 4:
-                transform.localPosition = new Vector3(0f, 310f, 0f);
+                transform.localPosition = new Vector3(110f, 210f, 0f);
                 break;
             case 5:
-                transform.localPosition = new Vector3(0f, 310f, 0f);
+                transform.localPosition = new Vector3(110f, 310f, 0f);
                 break;
             case 6:
-                transform.localPosition = new Vector3(0f, 310f, 0f);
+                transform.localPosition = new Vector3(220f, 100f, 0f);
                 break;
             case 7:
-                transform.localPosition = new Vector3(0f, 310f, 0f);
+                transform.localPosition = new Vector3(220f, 210f, 0f);
                 break;
             case 8:
-                transform.localPosition = new Vector3(0f, 100f, 0f);
+                transform.localPosition = new Vector3(220f, 310f, 0f);
                 break;
         }
     }

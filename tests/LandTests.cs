@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -151,7 +152,7 @@ public class LandTests : GameTest
     {
         Start();
         Assert.Equal(new Vector3(110f, 110f, 0f), GameObject.Find("land2").transform.localPosition);
-        Assert.Equal(new Vector3(0f, 100f, 0f), GameObject.Find("land9").transform.localPosition);
+        Assert.Equal(9, Enumerable.Range(1, 9).Select(i => GameObject.Find("land" + i).transform.localPosition).Distinct().Count());
         Assert.Contains("土地初始化：2", log.ToString());
         Assert.Contains("土地显示：2", log.ToString());
     }
