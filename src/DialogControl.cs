@@ -432,7 +432,7 @@ public class DialogControl : MonoBehaviour, GameListenerHelper.IDialogListener
             GameObject.Find("Music_Background").GetComponent<MusicPlayerControl>().playgetRewardAudio();
             receiveMoney = money;
             UnityToAndroid script = GameObject.Find("GameManager").GetComponent<UnityToAndroid>();
-            script.onEventUtil("show_reward_redPack_" + tempOrderLevel, "获得红包" + tempOrderLevel + "");
+            script.onEventUtil("show_reward_redPack_" + tempOrderLevel, "获得红包" + tempOrderLevel);
         }
 
         dialog.SetActive(true);
@@ -461,12 +461,11 @@ public class DialogControl : MonoBehaviour, GameListenerHelper.IDialogListener
     {
         dialog.SetActive(false);
         orderReceiveDialog.SetActive(false);
-        UnityToAndroid script2 = GameObject.Find("GameManager").GetComponent<UnityToAndroid>();
-        script2.onEventUtil("click_withdraw_redPack_" + tempOrderLevel, "获得红包" + tempOrderLevel + "级");
+        UnityToAndroid script = GameObject.Find("GameManager").GetComponent<UnityToAndroid>();
+        script.onEventUtil("click_withdraw_redPack_" + tempOrderLevel, "获得红包" + tempOrderLevel + "级");
         // Matches the "前往提现" label set in showOrderReceiveDialog.
         if (tempOrderLevel == 1)
         {
-            UnityToAndroid script = GameObject.Find("GameManager").GetComponent<UnityToAndroid>();
             script.onClickWithDraw(1);
         }
     }
@@ -511,8 +510,8 @@ public class DialogControl : MonoBehaviour, GameListenerHelper.IDialogListener
     {
         dialog.SetActive(true);
         get_box.SetActive(true);
-        int wheatNum = GameObject.Find("TitleView").GetComponent<TitleControl>().getBoxNum;
-        boxnum.text = "每天晚上0点重置视频次数(剩余" + wheatNum + "次)";
+        int boxNum = GameObject.Find("TitleView").GetComponent<TitleControl>().getBoxNum;
+        boxnum.text = "每天晚上0点重置视频次数(剩余" + boxNum + "次)";
 
         UnityToAndroid script = GameObject.Find("GameManager").GetComponent<UnityToAndroid>();
         script.onEventUtil("show_flyBox_dialog", "飞行宝箱弹窗");
